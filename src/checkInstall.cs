@@ -1,0 +1,20 @@
+using UnityEngine;
+
+
+public class checkInstall : MonoBehaviour
+{
+    /// <summary>
+    /// Uses AndroidJavaClass, so it runs only on Android. It asks com.aaa.MoreGames whether
+    /// packageName is installed, passing the current activity.
+    /// </summary>
+    public static bool CheckInstallPackage(string packageName)
+    {
+        AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        AndroidJavaObject curActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+        AndroidJavaClass jo_uniblill = new AndroidJavaClass("com.aaa.MoreGames");
+
+        bool isinstalled = jo_uniblill.CallStatic<bool>("isPackageInstalled", packageName, curActivity);
+
+        return isinstalled;
+    }
+}

@@ -1,0 +1,85 @@
+using UnityEngine;
+
+public class checkStamina : MonoBehaviour
+{
+    public static checkStamina Instance;
+    /// <summary>
+    /// One stamina point per three minutes; the offline catch-up in Start divides by the same 180
+    /// seconds.
+    /// </summary>
+    System.TimeSpan duration = new System.TimeSpan(0, 0, 3, 0);
+
+    public GameObject popOutStamina;
+    System.DateTime lasttime;
+
+    void Awake()
+    {
+        Instance = this;
+    }
+	// Use this for initialization
+	void Start () {
+        // lasttime starts three minutes ahead, so the offline gap gains one interval. For example,
+        // saved 10 minutes ago gives 13 min = 780 s / 180 = 4 points.
+        lasttime = System.DateTime.UtcNow.Add(duration);
+        // Above 30, for example after buying stamina, the value is kept and only the timestamp is
+        // refreshed.
+        if (PlayerPrefs.GetInt("stamina") > 30)
+        {
+            PlayerPrefs.SetString("lasttime", System.DateTime.UtcNow.ToString());
+            PlayerPrefs.Save();
+            return;
+        }
+        if (!PlayerPrefs.HasKey("lasttime"))
+        {
+            PlayerPrefs.SetString("lasttime", System.DateTime.UtcNow.ToString());
+            PlayerPrefs.Save();
+        }
+        else
+        {
+            System.DateTime lastime = System.Convert.ToDateTime(PlayerPrefs.GetString("lasttime"));
+            System.TimeSpan cachenhau = lasttime.Subtract(lastime);
+
+            int newst = (int)(cachenhau.TotalSeconds / 180) + PlayerPrefs.GetInt("stamina");
+            // Offline refill is capped at 30.
+            if (newst >= 30)
+            {
+                PlayerPrefs.SetInt("stamina", 30);
+                PlayerPrefs.SetString("lasttime", System.DateTime.UtcNow.ToString());
+                PlayerPrefs.Save();
+            }
+            else
+            {
+                PlayerPrefs.SetInt("stamina", newst);
+                PlayerPrefs.SetString("lasttime", System.DateTime.UtcNow.ToString());
+                PlayerPrefs.Save();
+            }
+        }
+    }
+
+    void FixedUpdate()
+    {
+        // Refill runs only below 30.
+        if (PlayerPrefs.GetInt("stamina") < 30)
+        {
+            addstamina();
+        }
+        
+    }
+
+    /// <summary>
+    /// Adds one point and stores the next due time, which Start later measures offline time from.
+    /// </summary>
+    void addstamina()
+    {
+        System.TimeSpan cachenhau = System.DateTime.UtcNow.Subtract(lasttime);
+        if (cachenhau.Minutes >= 0)
+        {
+            PlayerPrefs.SetInt("stamina", (PlayerPrefs.GetInt("stamina") + 1));
+            lasttime = System.DateTime.UtcNow.Add(duration);
+            PlayerPrefs.SetString("lasttime", lasttime.ToString());
+            
+        }
+    }
+
+  
+}
