@@ -31,6 +31,9 @@ public class UIQuest : MonoBehaviour
     }
     void Update()
     {
+        UpdateQuestE();
+        UpdateQuestN();
+        UpdateQuestH();
     }
     /// <summary>
     /// Routes the Go button of a tier. The quest selector decides whether to open the stamina

@@ -28,8 +28,8 @@ public class dailyMission : MonoBehaviour
 
     void Start()
     {
-        
-
+        checkTimeReset();
+        changeText();
     }
 
     // Update is called once per frame

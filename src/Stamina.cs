@@ -1,8 +1,8 @@
 using UnityEngine;
 
-public class checkStamina : MonoBehaviour
+public class Stamina : MonoBehaviour
 {
-    public static checkStamina Instance;
+    public static Stamina Instance;
     /// <summary>
     /// One stamina point per three minutes; the offline catch-up in Start divides by the same 180
     /// seconds.
@@ -10,6 +10,9 @@ public class checkStamina : MonoBehaviour
     System.TimeSpan duration = new System.TimeSpan(0, 0, 3, 0);
 
     public GameObject popOutStamina;
+    public GameObject popDaily;
+    public GameObject popBuyStamina;
+    public GameObject[] box;
     System.DateTime lasttime;
 
     void Awake()
@@ -72,7 +75,7 @@ public class checkStamina : MonoBehaviour
     void addstamina()
     {
         System.TimeSpan cachenhau = System.DateTime.UtcNow.Subtract(lasttime);
-        if (cachenhau.Minutes >= 0)
+        if (cachenhau.TotalSeconds >= 0)
         {
             PlayerPrefs.SetInt("stamina", (PlayerPrefs.GetInt("stamina") + 1));
             lasttime = System.DateTime.UtcNow.Add(duration);
@@ -81,5 +84,39 @@ public class checkStamina : MonoBehaviour
         }
     }
 
-  
+    public void xdaily()
+    {
+        popDaily.SetActive(false);
+    }
+    public void BuyStamina()
+    {
+        popBuyStamina.SetActive(true);
+    }
+
+    /// <summary>
+    /// Shows each reward box whose points are reached and that is not opened yet, and hides the
+    /// rest. Boxes 0–3 need 8, 15, 30 and 45 points, as dailyMission.hopQua checks.
+    /// </summary>
+    public void checkPoint()
+    {
+        int[] need = { 8, 15, 30, 45 };
+        for (int i = 0; i < box.Length; i++)
+        {
+            box[i].SetActive(PlayerPrefs.GetInt("point") >= need[i] && PlayerPrefs.GetInt("boxQua" + i) == 0);
+        }
+    }
+
+    /// <summary>
+    /// Starts the box cycle again once the last box is opened.
+    /// </summary>
+    public void resetPoint()
+    {
+        PlayerPrefs.SetInt("point", 0);
+        for (int i = 0; i < 4; i++)
+        {
+            PlayerPrefs.SetInt("boxQua" + i, 0);
+        }
+        PlayerPrefs.Save();
+        checkPoint();
+    }
 }
