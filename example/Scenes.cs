@@ -201,7 +201,11 @@ public static class Scenes
 
     static T Part<T>(string name) where T : Component => (T)Part(typeof(T), name);
 
-    static Component Part(Type type, string name) => new GameObject(name).AddComponent(type);
+    static Component Part(Type type, string name)
+    {
+        var go = new GameObject(name);
+        return type == typeof(Transform) ? go.transform : go.AddComponent(type);
+    }
 
     static Transform At(string name, float x, float y)
     {
