@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading;
@@ -26,6 +27,7 @@ ad ready|notready|finished|skipped|failed   the ad network's next answer
 load INDEX                   load a scene
 frames N / wait SECONDS      run N frames, or SECONDS of real time
 show [TEXT]                  the active objects (whose name holds TEXT) and their texts
+inspect OBJECT               what the screen shows of it: place, sprite, animator, velocity, scripts
 prefs                        the saved prefs
 quit";
 
@@ -82,6 +84,7 @@ quit";
                 }
                 return Notes(scene, url);
             case "show": return Show(w.Length > 1 ? w[1] : "");
+            case "inspect": return Inspect(Named(w[1]));
             case "prefs": return string.Join("\n", PlayerPrefs.All.Select(kv => $"{kv.Key} = {kv.Value}"));
             case "help": return Help;
             default: return $"unknown command {w[0]}; help lists them";
@@ -119,4 +122,25 @@ quit";
     static string Show(string filter) => $"scene {Engine.ActiveScene}\n" + string.Join("\n", Engine.Objects
         .Where(o => o.activeInHierarchy && o.name.Contains(filter))
         .Select(o => o.GetComponent<Text>() is Text t ? $"{o.name}: {t.text}" : o.name));
+
+    /// <summary>One line of what the screen would show of the object: shown or hidden, where and
+    /// how turned and scaled (a negative x scale is the mirrored facing), its sprite, animator,
+    /// velocity and which of its scripts and colliders run.</summary>
+    static string Inspect(GameObject go)
+    {
+        var t = go.transform;
+        var parts = new List<string>
+        {
+            $"{go.name}: {(go.activeInHierarchy ? "active" : "hidden")} at {t.position}, z {t.rotation.eulerAngles.z:0.##}, scale {t.localScale}"
+        };
+        if (go.GetComponent<Image>() is Image image)
+            parts.Add(image.sprite is Sprite s ? $"sprite {s.name ?? "unnamed"}" + (s.texture is Texture2D x ? $" {x.width}x{x.height}" : "") : "no sprite");
+        if (go.GetComponent<Animator>() is Animator animator)
+            parts.Add("animator " + On(animator) + string.Concat(animator.Bools.Select(b => $" {b.Key}={b.Value}")));
+        if (go.GetComponent<Rigidbody2D>() is Rigidbody2D body) parts.Add("velocity " + body.velocity);
+        parts.AddRange(go.GetComponents<Behaviour>().Where(b => b is MonoBehaviour || b is Collider2D).Select(b => $"{b.GetType().Name} {On(b)}"));
+        return string.Join("; ", parts);
+    }
+
+    static string On(Behaviour b) => b.enabled ? "on" : "off";
 }

@@ -66,6 +66,7 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+        public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
@@ -428,6 +429,8 @@ namespace UnityEngine
         readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
         public void SetBool(string name, bool value) => bools[name] = value;
         public bool GetBool(string name) => bools.TryGetValue(name, out var v) && v;
+        /// <summary>The bools set so far, for the host to show.</summary>
+        public IReadOnlyDictionary<string, bool> Bools => bools;
     }
 
     public class Rigidbody2D : Component
