@@ -5,6 +5,7 @@ public class KimCuong : MonoBehaviour
     public int typeD;
 
     public AudioSource audioDiamond;
+    private bool taken;
 
     // Start is called before the first frame update
     void Start()
@@ -29,14 +30,19 @@ public class KimCuong : MonoBehaviour
     }
     private void OnTriggerEnter2D(Collider2D other)
     {
+        // Destroy happens at the end of the frame, so a second overlapping trigger in the same
+        // step must not count this diamond again.
+        if (taken)
+        {
+            return;
+        }
         if (typeD == 0)
         {
             if (other.gameObject.tag == "PlayerIce")
             {
                 KCblueText.Instance.DestroyKimcuong(0);
                 audioDiamond.Play();
-                // Destroy happens at the end of the frame, so a second overlapping trigger in the
-                // same step could count this diamond again.
+                taken = true;
                 Destroy(this.gameObject);
 
             }
@@ -48,6 +54,7 @@ public class KimCuong : MonoBehaviour
             {
                 KCblueText.Instance.DestroyKimcuong(1);
                 audioDiamond.Play();
+                taken = true;
                 Destroy(this.gameObject);
 
             }
@@ -60,6 +67,7 @@ public class KimCuong : MonoBehaviour
                 KCblueText.Instance.DestroyKimcuong(0);
                 KCblueText.Instance.DestroyKimcuong(1);
                 audioDiamond.Play();
+                taken = true;
                 Destroy(this.gameObject);
 
             }
@@ -70,6 +78,7 @@ public class KimCuong : MonoBehaviour
                 KCblueText.Instance.DestroyKimcuong(1);
                 KCblueText.Instance.DestroyKimcuong(0);
                 audioDiamond.Play();
+                taken = true;
                 Destroy(this.gameObject);
 
             }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 
 public class Stamina : MonoBehaviour
@@ -28,18 +29,18 @@ public class Stamina : MonoBehaviour
         // refreshed.
         if (PlayerPrefs.GetInt("stamina") > 30)
         {
-            PlayerPrefs.SetString("lasttime", System.DateTime.UtcNow.ToString());
+            PlayerPrefs.SetString("lasttime", System.DateTime.UtcNow.ToString(CultureInfo.InvariantCulture));
             PlayerPrefs.Save();
             return;
         }
         if (!PlayerPrefs.HasKey("lasttime"))
         {
-            PlayerPrefs.SetString("lasttime", System.DateTime.UtcNow.ToString());
+            PlayerPrefs.SetString("lasttime", System.DateTime.UtcNow.ToString(CultureInfo.InvariantCulture));
             PlayerPrefs.Save();
         }
         else
         {
-            System.DateTime lastime = System.Convert.ToDateTime(PlayerPrefs.GetString("lasttime"));
+            System.DateTime lastime = System.Convert.ToDateTime(PlayerPrefs.GetString("lasttime"), CultureInfo.InvariantCulture);
             System.TimeSpan cachenhau = lasttime.Subtract(lastime);
 
             int newst = (int)(cachenhau.TotalSeconds / 180) + PlayerPrefs.GetInt("stamina");
@@ -47,13 +48,13 @@ public class Stamina : MonoBehaviour
             if (newst >= 30)
             {
                 PlayerPrefs.SetInt("stamina", 30);
-                PlayerPrefs.SetString("lasttime", System.DateTime.UtcNow.ToString());
+                PlayerPrefs.SetString("lasttime", System.DateTime.UtcNow.ToString(CultureInfo.InvariantCulture));
                 PlayerPrefs.Save();
             }
             else
             {
                 PlayerPrefs.SetInt("stamina", newst);
-                PlayerPrefs.SetString("lasttime", System.DateTime.UtcNow.ToString());
+                PlayerPrefs.SetString("lasttime", System.DateTime.UtcNow.ToString(CultureInfo.InvariantCulture));
                 PlayerPrefs.Save();
             }
         }
@@ -79,7 +80,7 @@ public class Stamina : MonoBehaviour
         {
             PlayerPrefs.SetInt("stamina", (PlayerPrefs.GetInt("stamina") + 1));
             lasttime = System.DateTime.UtcNow.Add(duration);
-            PlayerPrefs.SetString("lasttime", lasttime.ToString());
+            PlayerPrefs.SetString("lasttime", lasttime.ToString(CultureInfo.InvariantCulture));
             
         }
     }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -24,8 +25,8 @@ public class buyStamina : MonoBehaviour
         {
             free = true;
             // The time is written with DateTime.ToString and read back with Convert.ToDateTime,
-            // both using the current culture, so both sides must share one date format.
-            System.DateTime time = System.Convert.ToDateTime(PlayerPrefs.GetString("freestamina"));
+            // both in the invariant culture, so a change of device language keeps one date format.
+            System.DateTime time = System.Convert.ToDateTime(PlayerPrefs.GetString("freestamina"), CultureInfo.InvariantCulture);
             timeFree = time.Add(timex);
 
 
@@ -33,7 +34,7 @@ public class buyStamina : MonoBehaviour
         else
         {
             // On the first run free stays false, so the first free claim is available at once.
-            PlayerPrefs.SetString("freestamina", System.DateTime.UtcNow.ToString());
+            PlayerPrefs.SetString("freestamina", System.DateTime.UtcNow.ToString(CultureInfo.InvariantCulture));
             PlayerPrefs.Save();
             if (PlayerPrefs.GetInt("stamina") >= 30)
             {
@@ -124,11 +125,11 @@ public class buyStamina : MonoBehaviour
             if (free == false)
             {
                 PlayerPrefs.SetInt("stamina", PlayerPrefs.GetInt("stamina") + 1);
-                PlayerPrefs.SetString("freestamina", System.DateTime.UtcNow.ToString());
+                PlayerPrefs.SetString("freestamina", System.DateTime.UtcNow.ToString(CultureInfo.InvariantCulture));
                 PlayerPrefs.Save();
                 // Re-parsing the stored string keeps the in-memory deadline identical to what
                 // Start will compute after a restart.
-                System.DateTime time = System.Convert.ToDateTime(PlayerPrefs.GetString("freestamina"));
+                System.DateTime time = System.Convert.ToDateTime(PlayerPrefs.GetString("freestamina"), CultureInfo.InvariantCulture);
                 timeFree = time.Add(timex);
                 free = true;
                

@@ -9,9 +9,9 @@ public class checkInstall : MonoBehaviour
     /// </summary>
     public static bool CheckInstallPackage(string packageName)
     {
-        AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject curActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
-        AndroidJavaClass jo_uniblill = new AndroidJavaClass("com.aaa.MoreGames");
+        using AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        using AndroidJavaObject curActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+        using AndroidJavaClass jo_uniblill = new AndroidJavaClass("com.aaa.MoreGames");
 
         bool isinstalled = jo_uniblill.CallStatic<bool>("isPackageInstalled", packageName, curActivity);
 

@@ -18,6 +18,11 @@ public class checkVersionGame : MonoBehaviour {
             
     }
 
+    void OnDestroy()
+    {
+        RemoteSettings.Updated -= HandleRemoteUpdate;
+    }
+
     void HandleRemoteUpdate()
     {
         ConstantSdk.RemoveAdsSale = RemoteSettings.GetBool("RemoveAdsSale", false);

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.Advertisements;
 
@@ -46,7 +47,7 @@ public class dailyMission : MonoBehaviour
     {
        if(PlayerPrefs.HasKey("lastQuest"))
         {
-            System.DateTime lastQuest = System.Convert.ToDateTime(PlayerPrefs.GetString("lastQuest"));
+            System.DateTime lastQuest = System.Convert.ToDateTime(PlayerPrefs.GetString("lastQuest"), CultureInfo.InvariantCulture);
             System.TimeSpan cachenhau = System.DateTime.Now.Subtract(lastQuest);
             // lastQuest holds local midnight of the roll day, so the reset comes at the first
             // check after the next midnight. For example, rolled at 23:00, checked at 00:05 the
@@ -125,7 +126,7 @@ public class dailyMission : MonoBehaviour
 
         // Stores today's midnight, not now; checkTimeReset measures from it.
         timeResetQuest = new System.DateTime(System.DateTime.Now.Year,System.DateTime.Now.Month, System.DateTime.Now.Day, 0, 0, 0);//set thoi gian reset quest
-        PlayerPrefs.SetString("lastQuest", timeResetQuest.ToString());
+        PlayerPrefs.SetString("lastQuest", timeResetQuest.ToString(CultureInfo.InvariantCulture));
         PlayerPrefs.Save();
     }
 

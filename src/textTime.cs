@@ -37,7 +37,7 @@ public class textTime : MonoBehaviour {
             timex = endTime.Subtract(DateTime.UtcNow);
         }
         // Calls overTime once, then clamps to zero and stops the countdown.
-        if (timex.TotalSeconds <= 0)
+        if (runTime && timex.TotalSeconds <= 0)
         {
             InputManager.manager.overTime();
             timex = new TimeSpan(0, 0, 0, 0);

@@ -48,7 +48,7 @@ namespace UnityEngine
         public static void ForceUpdate() => Updated?.Invoke();
     }
 
-    public class AndroidJavaObject
+    public class AndroidJavaObject : IDisposable
     {
         /// <summary>The stand-in device's installed packages, empty until the host installs one.</summary>
         public static readonly HashSet<string> installedPackages = new HashSet<string>();
@@ -69,6 +69,9 @@ namespace UnityEngine
                 return (T)(object)installedPackages.Contains((string)args[0]);
             throw new InvalidOperationException($"no static method {className}.{methodName} on this device");
         }
+
+        /// <summary>The device would release its Java reference; the stand-in holds none.</summary>
+        public void Dispose() { }
     }
 
     public class AndroidJavaClass : AndroidJavaObject

@@ -145,6 +145,7 @@ namespace UnityEngine
         /// <summary>Builds scene N in place of the last; its scripts wake once all are built.</summary>
         public static void LoadScene(int index)
         {
+            foreach (var b in behaviours.Where(b => b.awoken).ToArray()) Call(b, "OnDestroy");
             foreach (var o in objects) o.destroyed = true;
             objects.Clear();
             behaviours.Clear();
@@ -214,6 +215,7 @@ namespace UnityEngine
         static void Remove(GameObject go)
         {
             foreach (var child in go.transform.children.ToArray()) Remove(child.gameObject);
+            foreach (var b in behaviours.Where(b => b.owner == go && b.awoken).ToArray()) Call(b, "OnDestroy");
             go.transform.parent = null;
             go.destroyed = true;
             objects.Remove(go);

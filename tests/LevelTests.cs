@@ -21,6 +21,8 @@ public class LevelTests : Play
         Run("trigger diamondBlue fireboy enter", "trigger diamondRed icegirl enter");
         Assert.Equal((2, 2), (kc.kcBl, kc.kcRe));
         Assert.NotNull(Obj("diamondBlue"));
+        var ice = Obj("icegirl").GetComponent<Collider2D>();
+        Obj("diamondBlue").SendMessage("OnTriggerEnter2D", ice);
         Run("trigger diamondBlue icegirl enter", "trigger diamondTwo icegirl enter");
         Assert.Null(Obj("diamondBlue"));
         Assert.Equal((0, 1, " 1"), (kc.kcBl, kc.kcRe, Text("KCblueText.textRe")));
@@ -106,6 +108,9 @@ public class LevelTests : Play
         Run("frames 1");
         Assert.True(Shown("InputManager.popTimeUp"));
         Assert.Equal("Time  00 :00", Text("textTime"));
+        Obj("InputManager.popTimeUp").SetActive(false);
+        Run("frames 2");
+        Assert.False(Shown("InputManager.popTimeUp"));
     }
 
     [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using Billing;
@@ -144,7 +145,7 @@ public class MenuTests : Play
     [Fact]
     public void StaminaRefill_OfflineCatchUpAndLabels()
     {
-        PlayerPrefs.SetString("lasttime", DateTime.UtcNow.AddMinutes(-10).ToString());
+        PlayerPrefs.SetString("lasttime", DateTime.UtcNow.AddMinutes(-10).ToString(CultureInfo.InvariantCulture));
         Start(("stamina", 5), ("gold", 70), ("skiplevel", 2));
         Assert.Equal(9, Int("stamina"));
         Assert.Equal("9/30", Text("loadStamina.textStamina"));
@@ -155,7 +156,7 @@ public class MenuTests : Play
     [Fact]
     public void StaminaRefill_CappedAt30AndKeptAbove()
     {
-        PlayerPrefs.SetString("lasttime", DateTime.UtcNow.AddDays(-2).ToString());
+        PlayerPrefs.SetString("lasttime", DateTime.UtcNow.AddDays(-2).ToString(CultureInfo.InvariantCulture));
         Start(("stamina", 29));
         Assert.Equal(30, Int("stamina"));
         Start(("stamina", 45));
@@ -214,7 +215,7 @@ public class MenuTests : Play
         Assert.Equal(1, Engine.ActiveScene);
     }
 
-    static void RolledToday() => PlayerPrefs.SetString("lastQuest", DateTime.Today.ToString());
+    static void RolledToday() => PlayerPrefs.SetString("lastQuest", DateTime.Today.ToString(CultureInfo.InvariantCulture));
 
     [Fact]
     public void DailyQuests_RollOnFirstStartKeepOnSecondResetNextDay()
@@ -222,12 +223,12 @@ public class MenuTests : Play
         Start();
         var rolled = (Int("nhanQuestE"), Int("nhanQuestN"), Int("nhanQuestH"));
         Assert.InRange(rolled.Item3, 0, 13);
-        Assert.Equal(DateTime.Today, Convert.ToDateTime(PlayerPrefs.GetString("lastQuest")));
+        Assert.Equal(DateTime.Today, Convert.ToDateTime(PlayerPrefs.GetString("lastQuest"), CultureInfo.InvariantCulture));
         Assert.StartsWith("Hard detail ", Text("UIQuest.textDetailQuestH"));
         Start(("win", 3));
         Assert.Equal(3, Int("win"));
         Assert.Equal(rolled, (Int("nhanQuestE"), Int("nhanQuestN"), Int("nhanQuestH")));
-        PlayerPrefs.SetString("lastQuest", DateTime.Today.AddDays(-1).ToString());
+        PlayerPrefs.SetString("lastQuest", DateTime.Today.AddDays(-1).ToString(CultureInfo.InvariantCulture));
         Start(("questE", 2));
         Assert.Equal((0, 0), (Int("win"), Int("questE")));
     }
