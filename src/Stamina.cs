@@ -40,8 +40,8 @@ public class Stamina : MonoBehaviour
         }
         else
         {
-            System.DateTime lastime = System.Convert.ToDateTime(PlayerPrefs.GetString("lasttime"), CultureInfo.InvariantCulture);
-            System.TimeSpan cachenhau = lasttime.Subtract(lastime);
+            System.DateTime savedTime = System.Convert.ToDateTime(PlayerPrefs.GetString("lasttime"), CultureInfo.InvariantCulture);
+            System.TimeSpan cachenhau = lasttime.Subtract(savedTime);
 
             int newst = (int)(cachenhau.TotalSeconds / 180) + PlayerPrefs.GetInt("stamina");
             // Offline refill is capped at 30.

@@ -131,14 +131,14 @@ public class buttonStartGame : MonoBehaviour
                 PlayerPrefs.SetString("starMap", starmap);
             }
         }
-        string getStarmap = PlayerPrefs.GetString("starMap");
-        Debug.Log(getStarmap);
-        string[] starMap2 = getStarmap.Split(',');
+        string savedStarMap = PlayerPrefs.GetString("starMap");
+        Debug.Log(savedStarMap);
+        string[] starEntries = savedStarMap.Split(',');
         // Each star is shown unless its entry is "0". The saved string must have at least
         // star.Length entries.
         for (int i = 0; i < star.Length; i++)
         {
-            if (starMap2[i] == "0")
+            if (starEntries[i] == "0")
             {
                 star[i].SetActive(false);
             }
@@ -478,14 +478,14 @@ public class buttonStartGame : MonoBehaviour
             PlayerPrefs.SetInt("OpenHalloween", 1);
             PlayerPrefs.Save();
         }
-        int haloween = PlayerPrefs.GetInt("OpenHalloween");
-        if (haloween == 0)
+        int halloween = PlayerPrefs.GetInt("OpenHalloween");
+        if (halloween == 0)
         {
             audioClick.Play();
             popVideoHalloween.SetActive(true);
             popSLM.SetActive(false);
         }
-        if (haloween == 1)
+        if (halloween == 1)
         {
             audioClick.Play();
             popUpSLHallowen.SetActive(true);
@@ -500,11 +500,11 @@ public class buttonStartGame : MonoBehaviour
         {
             Advertisement.Show("rewardedVideo", new ShowOptions()
             {
-                resultCallback = HandleAdResult
+                resultCallback = HandleHalloweenAdResult
             });
         }
     }
-    void HandleAdResult(ShowResult result)
+    void HandleHalloweenAdResult(ShowResult result)
     {
         // Only a fully watched video unlocks the map. Skipped or Failed leave it locked.
         if (result == ShowResult.Finished)
@@ -552,11 +552,11 @@ public class buttonStartGame : MonoBehaviour
         {
             Advertisement.Show("rewardedVideo", new ShowOptions()
             {
-                resultCallback = HandleAdResult2
+                resultCallback = HandleValentineAdResult
             });
         }
     }
-    void HandleAdResult2(ShowResult result)
+    void HandleValentineAdResult(ShowResult result)
     {
         if (result == ShowResult.Finished)
         {
@@ -661,11 +661,11 @@ public class buttonStartGame : MonoBehaviour
         {
             Advertisement.Show("rewardedVideo", new ShowOptions()
             {
-                resultCallback = HandleAdResult1
+                resultCallback = HandleNoelAdResult
             });
         }
     }
-    void HandleAdResult1(ShowResult result)
+    void HandleNoelAdResult(ShowResult result)
     {
         if (result == ShowResult.Finished)
         {

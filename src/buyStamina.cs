@@ -13,21 +13,21 @@ public class buyStamina : MonoBehaviour
     public Text textFree;
     public GameObject popGold;
 
-    private System.TimeSpan timex;
-    private System.TimeSpan timef;
+    private System.TimeSpan cooldown;
+    private System.TimeSpan timeLeft;
     private System.DateTime timeFree;
     private bool free;
     void Start()
     {
         // This is the free-stamina cooldown.
-        timex = new System.TimeSpan(0, 0, 3, 0);
+        cooldown = new System.TimeSpan(0, 0, 3, 0);
         if (PlayerPrefs.HasKey("freestamina"))
         {
             free = true;
             // The time is written with DateTime.ToString and read back with Convert.ToDateTime,
             // both in the invariant culture, so a change of device language keeps one date format.
             System.DateTime time = System.Convert.ToDateTime(PlayerPrefs.GetString("freestamina"), CultureInfo.InvariantCulture);
-            timeFree = time.Add(timex);
+            timeFree = time.Add(cooldown);
 
 
         }
@@ -60,11 +60,11 @@ public class buyStamina : MonoBehaviour
         {
                 // Only minutes and seconds are shown, which is enough for a 3-minute cooldown. For
                 // example, 95 s left shows "01 : 35".
-                textFree.text = timef.Minutes.ToString("00") + " : " + timef.Seconds.ToString("00");
-                timef = timeFree.Subtract(System.DateTime.UtcNow);
-                if (timef.TotalSeconds <= 0)
+                textFree.text = timeLeft.Minutes.ToString("00") + " : " + timeLeft.Seconds.ToString("00");
+                timeLeft = timeFree.Subtract(System.DateTime.UtcNow);
+                if (timeLeft.TotalSeconds <= 0)
                 {
-                    timef = new System.TimeSpan(0, 0, 0, 0);
+                    timeLeft = new System.TimeSpan(0, 0, 0, 0);
                     free = false;
                     textFree.text = "FREE";
                 }
@@ -130,7 +130,7 @@ public class buyStamina : MonoBehaviour
                 // Re-parsing the stored string keeps the in-memory deadline identical to what
                 // Start will compute after a restart.
                 System.DateTime time = System.Convert.ToDateTime(PlayerPrefs.GetString("freestamina"), CultureInfo.InvariantCulture);
-                timeFree = time.Add(timex);
+                timeFree = time.Add(cooldown);
                 free = true;
                
             }

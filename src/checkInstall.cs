@@ -11,9 +11,9 @@ public class checkInstall : MonoBehaviour
     {
         using AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         using AndroidJavaObject curActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
-        using AndroidJavaClass jo_uniblill = new AndroidJavaClass("com.aaa.MoreGames");
+        using AndroidJavaClass moreGames = new AndroidJavaClass("com.aaa.MoreGames");
 
-        bool isinstalled = jo_uniblill.CallStatic<bool>("isPackageInstalled", packageName, curActivity);
+        bool isinstalled = moreGames.CallStatic<bool>("isPackageInstalled", packageName, curActivity);
 
         return isinstalled;
     }

@@ -7,24 +7,24 @@ public class textTime : MonoBehaviour {
     public static textTime TT;
     public int timeM = 1;
     public int timeS = 30;
-    private Text textTtime;
+    private Text text;
     public bool runTime;
     private Animator anim;
     public bool canGetmoreTime;
-    public TimeSpan timex;
+    public TimeSpan timeLeft;
     public DateTime endTime;
 	// Use this for initialization
 	void Awake () {
         TT = this;
     }
     void Start () {
-        textTtime = GetComponent<Text>();
+        text = GetComponent<Text>();
         runTime = true;
         anim = GetComponent<Animator>();
         canGetmoreTime = true;
         // Defaults to a countdown of 1 minute 30 seconds, measured against UTC.
-        timex = new TimeSpan(0, 0, timeM, timeS);
-        endTime = DateTime.UtcNow.Add(timex);
+        timeLeft = new TimeSpan(0, 0, timeM, timeS);
+        endTime = DateTime.UtcNow.Add(timeLeft);
 
     }
     void FixedUpdate()
@@ -34,22 +34,22 @@ public class textTime : MonoBehaviour {
 
             // The remaining time stops updating after a win or once stopped, so the display
             // freezes.
-            timex = endTime.Subtract(DateTime.UtcNow);
+            timeLeft = endTime.Subtract(DateTime.UtcNow);
         }
         // Calls overTime once, then clamps to zero and stops the countdown.
-        if (runTime && timex.TotalSeconds <= 0)
+        if (runTime && timeLeft.TotalSeconds <= 0)
         {
             InputManager.manager.overTime();
-            timex = new TimeSpan(0, 0, 0, 0);
+            timeLeft = new TimeSpan(0, 0, 0, 0);
             runTime = false;
 
         }
         // The animator turns on for the last ten seconds, as a warning.
-        if (timex.TotalSeconds <= 10)
+        if (timeLeft.TotalSeconds <= 10)
         {
             anim.enabled = true;
 
         }
-        textTtime.text = "Time  " + timex.Minutes.ToString("00") + " :" + timex.Seconds.ToString("00");
+        text.text = "Time  " + timeLeft.Minutes.ToString("00") + " :" + timeLeft.Seconds.ToString("00");
     }
 }
