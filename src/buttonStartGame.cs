@@ -116,8 +116,7 @@ public class buttonStartGame : MonoBehaviour
         // "1" and an empty last entry.
         if (PlayerPrefs.HasKey("starMap"))
         {
-            string starMapx = PlayerPrefs.GetString("starMap");
-            Starmap = starMapx.Split(',');
+            Starmap = PlayerPrefs.GetString("starMap").Split(',');
         }
         else
         {

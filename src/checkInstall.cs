@@ -13,8 +13,6 @@ public class checkInstall : MonoBehaviour
         using AndroidJavaObject curActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
         using AndroidJavaClass moreGames = new AndroidJavaClass("com.aaa.MoreGames");
 
-        bool isinstalled = moreGames.CallStatic<bool>("isPackageInstalled", packageName, curActivity);
-
-        return isinstalled;
+        return moreGames.CallStatic<bool>("isPackageInstalled", packageName, curActivity);
     }
 }

@@ -38,7 +38,7 @@ public class installmoreGame : MonoBehaviour {
     {
         WWW www = new WWW(url);
         yield return www;
-        img.GetComponent<Image>().sprite = Sprite.Create(
+        img.sprite = Sprite.Create(
            www.texture, new Rect(0, 0, www.texture.width, www.texture.height), Vector2.zero
        );
         print("Lay dc data anh");

@@ -26,9 +26,9 @@ public class nemTuyet : MonoBehaviour {
     void pNemTuyet()
     {
         // Uses whichever snowball last ran Awake, which is the most recently spawned one.
-        snowBall.SB.GetComponent<snowBall>().enabled = true;
+        snowBall.SB.enabled = true;
         snowBall.SB.GetComponent<CircleCollider2D>().enabled = true;
-        snowBall.SB.gameObject.transform.parent = null;
+        snowBall.SB.transform.parent = null;
         StartCoroutine(changAnim());
     }
 

@@ -21,7 +21,6 @@ public class randomTip : MonoBehaviour {
 
         // The upper bound 11 is exclusive, so tip needs at least 11 entries, or the index goes out
         // of range.
-        int x = UnityEngine.Random.Range(0, 11);
-        textTip.text = "Tip : " + tip[x];
+        textTip.text = "Tip : " + tip[UnityEngine.Random.Range(0, 11)];
     }
 }

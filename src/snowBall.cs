@@ -14,7 +14,7 @@ public class snowBall : MonoBehaviour {
     void Start () {
 
         // Held snowballs stay still with no collider until the thrower releases them.
-        gameObject.GetComponent<snowBall>().enabled = false;
+        enabled = false;
         gameObject.GetComponent<CircleCollider2D>().enabled = false;
     }
 	

@@ -3,7 +3,6 @@ using UnityEngine.UI;
 
 public class textSkip : MonoBehaviour {
     private Text textSkiplevel;
-    private int x;
 	// Use this for initialization
 	void Start () {
         textSkiplevel = GetComponent<Text>();
@@ -11,7 +10,6 @@ public class textSkip : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        x = PlayerPrefs.GetInt("skiplevel");
-        textSkiplevel.text = "" + x;
+        textSkiplevel.text = "" + PlayerPrefs.GetInt("skiplevel");
     }
 }
