@@ -5,8 +5,8 @@ public class Stamina : MonoBehaviour
 {
     public static Stamina Instance;
     /// <summary>
-    /// One stamina point per three minutes; the offline catch-up in Start divides by the same 180
-    /// seconds.
+    /// One stamina point per three minutes; the offline catch-up in Start divides by the same
+    /// interval.
     /// </summary>
     System.TimeSpan duration = new System.TimeSpan(0, 0, 3, 0);
 
@@ -43,7 +43,7 @@ public class Stamina : MonoBehaviour
             System.DateTime savedTime = System.Convert.ToDateTime(PlayerPrefs.GetString("lasttime"), CultureInfo.InvariantCulture);
             System.TimeSpan cachenhau = lasttime.Subtract(savedTime);
 
-            int newst = (int)(cachenhau.TotalSeconds / 180) + PlayerPrefs.GetInt("stamina");
+            int newst = (int)(cachenhau.TotalSeconds / duration.TotalSeconds) + PlayerPrefs.GetInt("stamina");
             // Offline refill is capped at 30.
             if (newst >= 30)
             {

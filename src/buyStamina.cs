@@ -64,7 +64,7 @@ public class buyStamina : MonoBehaviour
                 timeLeft = timeFree.Subtract(System.DateTime.UtcNow);
                 if (timeLeft.TotalSeconds <= 0)
                 {
-                    timeLeft = new System.TimeSpan(0, 0, 0, 0);
+                    timeLeft = System.TimeSpan.Zero;
                     free = false;
                     textFree.text = "FREE";
                 }

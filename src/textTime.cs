@@ -40,7 +40,7 @@ public class textTime : MonoBehaviour {
         if (runTime && timeLeft.TotalSeconds <= 0)
         {
             InputManager.manager.overTime();
-            timeLeft = new TimeSpan(0, 0, 0, 0);
+            timeLeft = TimeSpan.Zero;
             runTime = false;
 
         }
